@@ -76,9 +76,9 @@ namespace DFPBridge
             // mDict no longer match mList.
             mList = filterList(mList);
             fname = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            // Cuts at the last backslash to get the executable's own folder, so this file goes
-            // beside the program rather than into the temp folder.
-            fname = fname.Substring(0, fname.LastIndexOf("\\")) + "\\DriverResults.json";
+            // The executable's own folder, so this file goes beside the program rather than into
+            // the temp folder.
+            fname = Path.Combine(Path.GetDirectoryName(fname), DRIVER_JSON_FILE);
             writeJSONData(fname);
             fname = Path.GetTempPath() + DRIVER_TEXT_FILE;
             writeTextData(fname);
@@ -278,6 +278,10 @@ namespace DFPBridge
 
         public static void writeJSONData(string path)
         {
+            try {
+                File.WriteAllText(path, Newtonsoft.Json.JsonConvert.SerializeObject(mList, Newtonsoft.Json.Formatting.Indented));
+                Console.WriteLine("Written JSON data to " + path);
+            } catch (Exception ex) { Console.WriteLine(ex.Message); }
         }//writeJSONData
 
         public static void writeTextData(string path)

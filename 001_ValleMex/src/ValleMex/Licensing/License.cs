@@ -12,6 +12,8 @@ using System.Threading;
 
 namespace ValleMex.Licensing
 {
+    using Registry = Microsoft.Win32.Registry;
+
     public sealed class License : ILicense
     {
         private static License _this;
@@ -233,7 +235,7 @@ namespace ValleMex.Licensing
             string requestMessage;
             string macAddress = GetMacAddress().ToString();
             requestMessage = "{\"ProductId\":\"17\",\"UniqueId\":\"" + macAddress.ToString() + "\",\"OS\":\"" + GetOsName() + "\",\"Tid\":\"2STD\",\"TidSub\":\"1\",\"Reg\":\"Y\",\"Version\":\"8.1.1.6\",\"IP\":\"1.2.3\",\"Country\":\"in\",\"BitVersion\":\"32\",\"LicenceKey\":\"" + license + "\"}";
-            var request = (HttpWebRequest)WebRequest.Create("http://service.example/api/MacOptimizer/CheckLicence");
+            var request = (HttpWebRequest)WebRequest.Create((System.Configuration.ConfigurationManager.AppSettings["LicenseServiceUrl"] ?? "http://service.example/api/MacOptimizer") + "/CheckLicence");
 
             var postData1 = requestMessage;
 
@@ -517,7 +519,7 @@ namespace ValleMex.Licensing
             string macAddress= GetMacAddress().ToString();
             string LicenseKey = "";
             requestMessage = "{\"ProductId\":\"17\",\"UniqueId\":\"" + macAddress.ToString() + "\",\"OS\":\"" + GetOsName() + "\",\"Tid\":\"2STD\",\"TidSub\":\"1\",\"Reg\":\"N\",\"Version\":\"8.1.1.6\",\"IP\":\"1.2.3\",\"Country\":\"in\",\"BitVersion\":\"32\",\"LicenceKey\":\"" + LicenseKey + "\", \"IsRenewed\":\"No\"}";
-            var request = (HttpWebRequest)WebRequest.Create("http://service.example/api/MacOptimizer/InstallCount");
+            var request = (HttpWebRequest)WebRequest.Create((System.Configuration.ConfigurationManager.AppSettings["LicenseServiceUrl"] ?? "http://service.example/api/MacOptimizer") + "/InstallCount");
 
             var postData1 = requestMessage;
 

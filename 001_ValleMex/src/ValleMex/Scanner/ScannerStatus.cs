@@ -1,0 +1,12 @@
+namespace ValleMex.Scanner
+{
+    public enum ScannerStatus
+    {
+        Idle,
+        Scanning,
+        Resuming,
+        Fixing,
+        Completed,
+        Stopped
+    }
+}
