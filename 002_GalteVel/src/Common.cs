@@ -681,7 +681,7 @@ namespace GalteVel
             string exePath = localPath, resultPath = localPath, scanPath = localPath, reportPath = localPath;
             string outputScan = localPath, outputResult = localPath, outputReport = localPath, exports = localPath;
 
-            exePath += "DFPbridge.exe";
+            exePath += "DFPBridge.exe";
             resultPath += "DriverResults.xml";
             scanPath += "DriverScan.xml.gzip";
             reportPath += "DriverResults.txt";

@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.CompilerServices;
 using System.Globalization;
+using Task = System.Threading.Tasks.Task;
 
 namespace GalteVel
 {

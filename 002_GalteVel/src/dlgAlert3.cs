@@ -1,0 +1,18 @@
+namespace GalteVel
+{
+    public partial class dlgAlert3 : dlgAlert
+    {
+        public dlgAlert3()
+        {
+            InitializeComponent();
+            this.Icon = GalteVel.Properties.Resources.renrerix1;
+        }
+
+        public void init(frmMain mainForm)
+        {
+            mMainForm = mainForm;
+            lblMessage.Text = "Outdated drivers were found on your PC the last time it was scanned. "
+                + "Update them now to keep your devices working.";
+        }
+    }
+}
