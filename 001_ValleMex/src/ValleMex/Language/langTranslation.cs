@@ -21,7 +21,7 @@ namespace ValleMex.Language
         {
             // Output goes to WebUI\<language>, the same folder the translation file is read from,
             // so that file must already exist there.
-            DirectoryCopy(@"WebUI\templates", @"WebUI\"+Language, true, Language);
+            DirectoryCopy(Path.Combine("WebUI", "templates"), Path.Combine("WebUI", Language), true, Language);
         }
 
         /// <summary>

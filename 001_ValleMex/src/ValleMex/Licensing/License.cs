@@ -254,6 +254,7 @@ namespace ValleMex.Licensing
             var response = (HttpWebResponse)request.GetResponse();
 
             var responseString = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+            response.Close();
 
 
             string isResult = "";
@@ -538,6 +539,7 @@ namespace ValleMex.Licensing
             var response = (HttpWebResponse)request.GetResponse();
 
             var responseString = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+            response.Close();
 
 
 
