@@ -4,12 +4,19 @@ using System.Windows.Forms;
 namespace GalteVel
 {
     /// <summary>
-    /// What the three alert dialogs share: their fix button opens the list of outdated drivers,
-    /// and closing puts the main window back where it was before the alert moved it away.
+    /// What the three alert dialogs share: a title, a message, a fix button that opens the list
+    /// of outdated drivers, and putting the main window back, when closed, where it was before the
+    /// alert moved it away.
     /// </summary>
-    public class dlgAlert : Form
+    public partial class dlgAlert : Form
     {
         protected frmMain mMainForm = null;
+
+        public dlgAlert()
+        {
+            InitializeComponent();
+            this.Icon = GalteVel.Properties.Resources.renrerix1;
+        }
 
         protected void btnFixNow_Click(object sender, EventArgs e)
         {

@@ -1,11 +1,10 @@
 namespace GalteVel
 {
-    public partial class dlgAlert1 : dlgAlert
+    public class dlgAlert1 : dlgAlert
     {
         public dlgAlert1()
         {
-            InitializeComponent();
-            this.Icon = GalteVel.Properties.Resources.renrerix1;
+            lblTitle.Text = "Outdated drivers found!";
         }
 
         public void init(int totalErrors, frmMain mainForm)

@@ -7,7 +7,6 @@ namespace GalteVel
         public dlgAlert2()
         {
             InitializeComponent();
-            this.Icon = GalteVel.Properties.Resources.renrerix1;
         }
 
         /// <summary>

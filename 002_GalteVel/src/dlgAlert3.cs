@@ -1,11 +1,10 @@
 namespace GalteVel
 {
-    public partial class dlgAlert3 : dlgAlert
+    public class dlgAlert3 : dlgAlert
     {
         public dlgAlert3()
         {
-            InitializeComponent();
-            this.Icon = GalteVel.Properties.Resources.renrerix1;
+            lblTitle.Text = "Drivers need your attention!";
         }
 
         public void init(frmMain mainForm)

@@ -1,6 +1,6 @@
 namespace GalteVel
 {
-    partial class dlgAlert3
+    partial class dlgAlert
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -28,7 +28,6 @@ namespace GalteVel
             this.lblTitle.Location = new System.Drawing.Point(15, 15);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(370, 30);
-            this.lblTitle.Text = "Drivers need your attention!";
             // 
             // lblMessage
             // 
@@ -56,7 +55,7 @@ namespace GalteVel
             this.btnLater.Text = "Later";
             this.btnLater.Click += new System.EventHandler(this.btnLater_Click);
             // 
-            // dlgAlert3
+            // dlgAlert
             // 
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 190);
@@ -65,16 +64,16 @@ namespace GalteVel
             this.Controls.Add(this.btnFixNow);
             this.Controls.Add(this.btnLater);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.Name = "dlgAlert3";
+            this.Name = "dlgAlert";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Renrerix Driver Fixer";
             this.TopMost = true;
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Label lblTitle;
-        private System.Windows.Forms.Label lblMessage;
-        private System.Windows.Forms.Button btnFixNow;
-        private System.Windows.Forms.Button btnLater;
+        protected System.Windows.Forms.Label lblTitle;
+        protected System.Windows.Forms.Label lblMessage;
+        protected System.Windows.Forms.Button btnFixNow;
+        protected System.Windows.Forms.Button btnLater;
     }
 }
