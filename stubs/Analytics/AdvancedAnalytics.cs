@@ -4,23 +4,22 @@ namespace Caphyon
 {
     public class AdvancedAnalytics
     {
-        public bool Started { get; private set; }
-
-        public bool Enabled { get; private set; }
+        private bool _started;
+        private bool _enabled;
 
         public void Start(string appId, string appVersion)
         {
-            Started = true;
+            _started = true;
         }
 
         public void Enable(bool enable)
         {
-            Enabled = enable;
+            _enabled = enable;
         }
 
         public void Stop()
         {
-            Started = false;
+            _started = false;
         }
     }
 }
