@@ -6,4 +6,5 @@ set -e
 machine=/etc/mono/registry/LocalMachine
 user="$HOME/.mono/registry/CurrentUser"
 mkdir -p "$machine/software/wow6432node/microsoft/windows/currentversion/run" \
-         "$user/software/microsoft/windows/currentversion/run"
+         "$user/software/microsoft/windows/currentversion/run" \
+         "$user/software/microsoft/windows/currentversion/privacy"

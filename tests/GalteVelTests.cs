@@ -19,8 +19,6 @@ namespace Tests
         {
             BridgeTests.UseTestMachine();
             Environment.SetEnvironmentVariable("TASKS_DIR", tasks);
-            // As the program's start does, this makes the program's settings key where it is missing.
-            Common.getScanCounts();
             Common.clearRegistration();
             Common.mlstWhitelist.Clear();
         }
