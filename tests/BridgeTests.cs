@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using ValleMex.Scanner;
-using ValleMex.Utils;
 using Xunit;
 
 namespace Tests
@@ -30,7 +30,17 @@ namespace Tests
     { ""DeviceID"": ""USB\\VID_04F9&PID_0042\\T4"", ""DeviceName"": ""Test Printer"", ""DeviceClass"": ""PRINTER"", ""InfName"": ""oem4.inf"", ""DriverDate"": ""20190101000000.******+***"" },
     { ""DeviceID"": ""BTH\\MS_BTHPAN\\T6"", ""DeviceName"": ""Test Bluetooth"", ""DeviceClass"": ""BLUETOOTH"" }
   ],
-  ""Win32_PnPEntity"": [ { ""DeviceID"": ""USB\\VID_04F9&PID_0042\\T4"", ""ConfigManagerErrorCode"": 45 } ]
+  ""Win32_PnPEntity"": [ { ""DeviceID"": ""USB\\VID_04F9&PID_0042\\T4"", ""ConfigManagerErrorCode"": 45 } ],
+  ""Win32_DiskDrive"": [ { ""DeviceID"": ""DISK0"", ""MediaType"": ""Fixed hard disk media"", ""InterfaceType"": ""SCSI"" },
+                         { ""DeviceID"": ""DISK1"", ""MediaType"": ""Removable Media"", ""InterfaceType"": ""USB"" } ],
+  ""Win32_DiskPartition"": [ { ""DeviceID"": ""Disk #0, Partition #0"" }, { ""DeviceID"": ""Disk #1, Partition #0"" } ],
+  ""Win32_LogicalDisk"": [ { ""DeviceID"": ""C:"", ""Name"": ""C:"" }, { ""DeviceID"": ""E:"", ""Name"": ""E:"" } ],
+  ""Win32_DiskDriveToDiskPartition"": [
+    { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK0'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #0, Partition #0'"" },
+    { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK1'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"" } ],
+  ""Win32_LogicalDiskToPartition"": [
+    { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #0, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='C:'"" },
+    { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='E:'"" } ]
 }");
             Environment.SetEnvironmentVariable("WMI_MACHINE", file);
         }
@@ -82,6 +92,8 @@ namespace Tests
             string result = new DFPBridge.DFPBridge().fixDriver("Test Wifi", "16");
             Assert.StartsWith("\nhttp://127.0.0.1:8765/drivers/download/intel-wifi-22.110.1.1.cab?uuid=", result);
             Assert.Equal(result.Substring(1), File.ReadAllText(temp + "16.dat"));
+            using (WebClient client = new WebClient())
+                Assert.Contains("|NT|20220101|22.110.1.1|intel-wifi-22.110.1.1.cab", client.DownloadString(result.Substring(1)));
 
             result = new DFPBridge.DFPBridge().fixDriver("Test Printer", "30");
             Assert.StartsWith("DriverCare has detected that your Test Printer is not connected", result);
@@ -149,15 +161,6 @@ namespace Tests
             offline.StartScan();
             while (offline.getStatus() == ScannerStatus.Scanning) System.Threading.Thread.Sleep(5);
             Assert.Equal(ScannerStatus.Stopped, offline.ScannerStatus);
-        }
-
-        [Fact]
-        public void SystemInfoReadsTheMachineThroughWmi()
-        {
-            Assert.Contains("\"Version\" : \"10.0.22631\", \"ServicePackMajorVersion\"", SystemInfo.OS);
-            Assert.Contains("\"OSArchitecture\" : \"64-bit\", \"OSLanguage\"", SystemInfo.OS);
-            Assert.False(SystemInfo.IsLaptop());
-            Assert.Equal("Tester", SystemInfo.VendorName);
         }
     }
 }

@@ -208,6 +208,14 @@ namespace Tests
         }
 
         [Fact]
+        public void OnlyDrivesOnAUsbOrExternalDiskAreExternal()
+        {
+            BridgeTests.UseTestMachine();
+            Assert.True(DriveUtils.IsExternalDrive("E:"));
+            Assert.False(DriveUtils.IsExternalDrive("C:\\"));
+        }
+
+        [Fact]
         public void ExclusionsMatchSystemFoldersAndRegistryNamesIgnoringCase()
         {
             Assert.True(Exclusions.IsExclusion_Folder("C:\\WINDOWS\\System32\\drivers\\x.sys"));

@@ -2,7 +2,8 @@
 // - the licence service (POST <base>/api/MacOptimizer/InstallCount records an install;
 //   GET of the same path answers how many were recorded; POST .../CheckLicence always refuses);
 // - the driver database (POST /drivers/scan takes the gzipped DriverScan.xml and answers the
-//   results of comparing each device with catalog.txt).
+//   results of comparing each device with catalog.txt; GET /drivers/download/<file> answers, for
+//   a file a catalog line names, a small body made from that line, standing for the driver file).
 // Usage: StandInServices.exe [port] [catalog file]; the defaults are 8765 and catalog.txt
 // beside the program.
 using System;
@@ -54,6 +55,8 @@ namespace StandInServices
             string contentType = "application/json";
             string body;
             Console.WriteLine(method + " " + path);
+            string[] download = path.StartsWith("/drivers/download/") && method == "GET"
+                ? readCatalog().FirstOrDefault(line => line[4] == path.Substring("/drivers/download/".Length)) : null;
 
             if (path == "/api/MacOptimizer/InstallCount" && method == "POST")
             {
@@ -75,6 +78,11 @@ namespace StandInServices
             {
                 body = compareWithCatalog(context.Request.InputStream);
                 contentType = "text/xml";
+            }
+            else if (download != null)
+            {
+                body = "Stand-in driver file " + string.Join("|", download) + "\r\n";
+                contentType = "application/octet-stream";
             }
             else
             {
@@ -102,9 +110,7 @@ namespace StandInServices
         /// </summary>
         static string compareWithCatalog(Stream gzipScan)
         {
-            string[][] catalog = File.ReadAllLines(catalogFile)
-                .Where(line => line.Trim() != "" && !line.StartsWith("#"))
-                .Select(line => line.Split('|')).ToArray();
+            string[][] catalog = readCatalog();
 
             XmlDocument scan = new XmlDocument();
             using (GZipStream unzip = new GZipStream(gzipScan, CompressionMode.Decompress))
@@ -146,6 +152,13 @@ namespace StandInServices
                 devices.AppendChild(result);
             }
             return results.OuterXml;
+        }
+
+        static string[][] readCatalog()
+        {
+            return File.ReadAllLines(catalogFile)
+                .Where(line => line.Trim() != "" && !line.StartsWith("#"))
+                .Select(line => line.Split('|')).ToArray();
         }
 
         static string valueOf(XmlElement device, string name)
