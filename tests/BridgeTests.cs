@@ -32,15 +32,18 @@ namespace Tests
   ],
   ""Win32_PnPEntity"": [ { ""DeviceID"": ""USB\\VID_04F9&PID_0042\\T4"", ""ConfigManagerErrorCode"": 45 } ],
   ""Win32_DiskDrive"": [ { ""DeviceID"": ""DISK0"", ""MediaType"": ""Fixed hard disk media"", ""InterfaceType"": ""SCSI"" },
-                         { ""DeviceID"": ""DISK1"", ""MediaType"": ""Removable Media"", ""InterfaceType"": ""USB"" } ],
-  ""Win32_DiskPartition"": [ { ""DeviceID"": ""Disk #0, Partition #0"" }, { ""DeviceID"": ""Disk #1, Partition #0"" } ],
-  ""Win32_LogicalDisk"": [ { ""DeviceID"": ""C:"", ""Name"": ""C:"" }, { ""DeviceID"": ""E:"", ""Name"": ""E:"" } ],
+                         { ""DeviceID"": ""DISK1"", ""MediaType"": ""Removable Media"", ""InterfaceType"": ""USB"" },
+                         { ""DeviceID"": ""DISK2"", ""InterfaceType"": ""USB"" } ],
+  ""Win32_DiskPartition"": [ { ""DeviceID"": ""Disk #0, Partition #0"" }, { ""DeviceID"": ""Disk #1, Partition #0"" }, { ""DeviceID"": ""Disk #2, Partition #0"" } ],
+  ""Win32_LogicalDisk"": [ { ""DeviceID"": ""C:"", ""Name"": ""C:"" }, { ""DeviceID"": ""E:"", ""Name"": ""E:"" }, { ""DeviceID"": ""F:"", ""Name"": ""F:"" } ],
   ""Win32_DiskDriveToDiskPartition"": [
     { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK0'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #0, Partition #0'"" },
-    { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK1'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"" } ],
+    { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK1'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"" },
+    { ""Antecedent"": ""Win32_DiskDrive.DeviceID='DISK2'"", ""Dependent"": ""Win32_DiskPartition.DeviceID='Disk #2, Partition #0'"" } ],
   ""Win32_LogicalDiskToPartition"": [
     { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #0, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='C:'"" },
-    { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='E:'"" } ]
+    { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #1, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='E:'"" },
+    { ""Antecedent"": ""Win32_DiskPartition.DeviceID='Disk #2, Partition #0'"", ""Dependent"": ""Win32_LogicalDisk.DeviceID='F:'"" } ]
 }");
             Environment.SetEnvironmentVariable("WMI_MACHINE", file);
         }

@@ -189,6 +189,10 @@ namespace Tests
             Assert.False(FileUtils.FileExists(Path.Combine(root, "missing.exe")));
             Assert.Equal(new[] { Path.Combine(root, "sub", "deeper", "tool.exe") }, FileSearcher.SearchFiles(root, "tool.exe", true).ToArray());
             Assert.Empty(FileSearcher.SearchFiles(root, "other.exe"));
+
+            Environment.SetEnvironmentVariable("SEARCH_ROOT", root);
+            Assert.True(FileUtils.DirectoryExists("\"%SEARCH_ROOT%" + Path.DirectorySeparatorChar + "sub\""));
+            Assert.False(FileUtils.DirectoryExists(Path.Combine(root, "missing")));
         }
 
         [Fact]
@@ -212,6 +216,8 @@ namespace Tests
         {
             BridgeTests.UseTestMachine();
             Assert.True(DriveUtils.IsExternalDrive("E:"));
+            // A card reader with no medium has no MediaType.
+            Assert.True(DriveUtils.IsExternalDrive("F:"));
             Assert.False(DriveUtils.IsExternalDrive("C:\\"));
         }
 
@@ -227,6 +233,20 @@ namespace Tests
 
     public class TranslationTests
     {
+        static void translate(string work, string language)
+        {
+            string before = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(work);
+                langTranslation.langcnvrt(language);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(before);
+            }
+        }
+
         [Fact]
         public void TemplatesAreCopiedWithTheirTagsTranslated()
         {
@@ -236,20 +256,26 @@ namespace Tests
             File.WriteAllText(Path.Combine(work, "WebUI", "templates", "index.html"), "<h1>{l s='Scan'}</h1>\n<p>{l s='Fix'} now</p>\n");
             File.WriteAllText(Path.Combine(work, "WebUI", "templates", "logo.png"), "{l s='Scan'}");
             File.WriteAllText(Path.Combine(work, "WebUI", "fr", "frGUI.txt"), "Scan=Analyser\nFix=Corriger\n");
-            string before = Directory.GetCurrentDirectory();
-            try
-            {
-                Directory.SetCurrentDirectory(work);
-                langTranslation.langcnvrt("fr");
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(before);
-            }
+            translate(work, "fr");
 
             Assert.Equal("<h1>Analyser</h1>\n<p>Corriger now</p>\n",
                 File.ReadAllText(Path.Combine(work, "WebUI", "fr", "index.html")).Replace("\r\n", "\n"));
             Assert.Equal("{l s='Scan'}", File.ReadAllText(Path.Combine(work, "WebUI", "fr", "logo.png")));
+        }
+
+        [Fact]
+        public void AMissingTranslationFileLeavesNoEmptyCopyAndAHeaderLineIsSkipped()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "lang" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(work, "WebUI", "templates"));
+            Directory.CreateDirectory(Path.Combine(work, "WebUI", "de"));
+            File.WriteAllText(Path.Combine(work, "WebUI", "templates", "index.html"), "<h1>{l s='Scan'}</h1>\n");
+
+            Assert.Throws<FileNotFoundException>(() => translate(work, "de"));
+            File.WriteAllText(Path.Combine(work, "WebUI", "de", "deGUI.txt"), "[Deutsch]\nScan=Suchen\n");
+            translate(work, "de");
+
+            Assert.Equal("<h1>Suchen</h1>\n", File.ReadAllText(Path.Combine(work, "WebUI", "de", "index.html")).Replace("\r\n", "\n"));
         }
     }
 }

@@ -141,7 +141,7 @@ namespace DFPBridge
                 return ScannerStatus.Fixing;
             }
 
-            return mScanner.ScannerStatus;
+            return _previousScannerStatus = mScanner.ScannerStatus;
         }
 
         public static bool IsScannningUsbDevice

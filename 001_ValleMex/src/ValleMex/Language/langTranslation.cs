@@ -81,10 +81,6 @@ namespace ValleMex.Language
                 {
                     // Read the file into a string, translate it
                     string[] language = File.ReadAllLines(temppath);
-                    // CreateNew throws if the file exists; the existence check above normally
-                    // prevents that.
-                    var Stream = new FileStream(finalpath, FileMode.CreateNew);
-
                     // Read the Translation File.
                     string[] Translation = new string[] { };
                     string TrajsFlag = Language;
@@ -96,19 +92,23 @@ namespace ValleMex.Language
                     Dictionary<string,string> TranslatedText = new Dictionary<string, string> { };
                     foreach (string item in Translation) 
                     {
-                        // A line without '=' makes keyvalue[1] throw; blank lines are skipped.
-                        if (item != "") 
+                        // Lines without '=', blank ones among them, are skipped.
+                        if (item.Contains("=")) 
                         {
                             string[] keyvalue = item.Split('=');
                             string result = "";
                             TranslatedText.TryGetValue(keyvalue[0], out result);
-                            // First entry wins for a repeated key; later duplicates are ignored.
+                            // The first non-empty value wins for a repeated key; later ones are ignored.
                             if (result == null || result == "") 
                             {
-                                TranslatedText.Add(keyvalue[0], keyvalue[1]);
+                                TranslatedText[keyvalue[0]] = keyvalue[1];
                             }
                         }
                     }
+
+                    // CreateNew throws if the file exists; the existence check above normally
+                    // prevents that. It is made only once the translation has been read.
+                    var Stream = new FileStream(finalpath, FileMode.CreateNew);
 
                     /// Replace Text and Write the file out to the new file
                     try
@@ -163,9 +163,11 @@ namespace ValleMex.Language
                     }
                     catch (Exception e)
                     {
-                        // Errors are swallowed, leaving a partly written or empty file that later
-                        // runs will skip as already present.
+                        // A partly written file is removed, so a later run writes it again.
                         string msg = e.Message;
+                        Stream.Dispose();
+                        File.Delete(finalpath);
+                        throw;
                     }
                 }
                 else {

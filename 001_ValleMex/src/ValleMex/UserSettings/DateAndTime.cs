@@ -18,9 +18,9 @@ namespace ValleMex.UserSettings
         /// </summary>
         public PersistentValue Date = new PersistentValue("Date", "DateAndTime", DateTime.Now.ToString("MM/dd/yyyy"));
         /// <summary>
-        /// hh is the 12-hour clock with no AM/PM, so 15:30 is stored as 03:30.
+        /// The 24-hour clock, e.g. 15:30.
         /// </summary>
-        public PersistentValue Time = new PersistentValue("Time", "DateAndTime", DateTime.Now.ToString("hh:mm"));
+        public PersistentValue Time = new PersistentValue("Time", "DateAndTime", DateTime.Now.ToString("HH:mm"));
 
         private DateAndTime()
         {

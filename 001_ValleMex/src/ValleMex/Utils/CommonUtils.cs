@@ -102,8 +102,8 @@ namespace ValleMex.Utils
                                 if (match == null) continue;
 
                                 if (driveLetter.ToLower().Equals(match["DeviceID"].ToString().ToLower()) &&
-                                    (drive["MediaType"].ToString().ToLower().Contains("external") ||
-                                     drive["InterfaceType"].ToString().ToLower().Contains("usb"))) return true;
+                                    (Convert.ToString(drive["MediaType"]).ToLower().Contains("external") ||
+                                     Convert.ToString(drive["InterfaceType"]).ToLower().Contains("usb"))) return true;
 
                                 #endregion
                             }

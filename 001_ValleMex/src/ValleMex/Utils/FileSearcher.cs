@@ -189,14 +189,15 @@ namespace ValleMex.Utils
 
                 // On a match, Stop sets CancelRequested so the other workers' SearchFiles calls
                 // return null at their next check. The counter is raised again so later finishers
-                // do not overwrite FF with their null or empty result.
+                // do not take the branch; only a match is kept in FF.
                 if (send_cancel == true || Interlocked.Read(ref threadBarrierCount) <= 0)
                 {
                     Interlocked.Increment(ref threadBarrierCount);
                     Stop();
-                    // FF is read by SearchPathM only after WaitAll returns. When the last worker
-                    // finds nothing, FF holds that worker's empty or null list.
-                    FF = res;
+                    // FF is read by SearchPathM only after WaitAll returns; it stays null when no
+                    // worker finds the file.
+                    if (send_cancel)
+                        FF = res;
                 }
                 // Set runs even after an early return or an exception, so WaitHandle.WaitAll in
                 // SearchPathM never waits on a handle that is never signalled.
@@ -235,6 +236,7 @@ namespace ValleMex.Utils
 
 
             current_handle_index = -1;
+            FF = null;
             // start is shared by all workers, so the 30 s limit_ms in SearchFiles covers the whole
             // batch rather than each folder.
             start = DateTime.Now;
@@ -251,6 +253,8 @@ namespace ValleMex.Utils
             // Blocks until every worker has set its handle. WaitAll accepts at most 64 handles,
             // which five folders stay well under.
             WaitHandle.WaitAll(handles);
+            foreach (ManualResetEvent handle in handles)
+                handle.Close();
             // Clears the cancel flag set by the winning worker, so the next search can run. It
             // does not clear FileUtils.CancelRequested.
             Reset();

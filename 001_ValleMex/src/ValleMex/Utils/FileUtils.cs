@@ -140,11 +140,12 @@ namespace ValleMex.Utils
                 return true;
             try
             {
-                // new Uri also accepts plain local paths such as C:\dir. A relative path throws,
-                // is logged, and returns false.
-                var uri = new Uri(complexPath);
-                var p = uri.LocalPath;
-                var path = Path.GetFullPath(System.Environment.ExpandEnvironmentVariables(p.Replace("\"", "").Trim()));
+                // Quotes and environment variables go first. new Uri also accepts plain local
+                // paths such as C:\dir; a relative path throws, is logged, and returns false. Only
+                // a file: URI is read through it, so a '#' stays in a plain path.
+                var p = System.Environment.ExpandEnvironmentVariables(complexPath.Replace("\"", "").Trim());
+                var uri = new Uri(p);
+                var path = Path.GetFullPath(p.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? uri.LocalPath : p);
                 if (HasAnyIllegalCharacters(path))
                     return false;
                 var dtype = Utils.DriveUtils.GetValidDriveType(path);
@@ -367,9 +368,9 @@ namespace ValleMex.Utils
                 var p1 = RemoveInvalidCharacters2(path1);
                 if (!String.IsNullOrEmpty(path2))
                 {
-                    // If path1 already contains path2, ignoring case, path1 is returned without
+                    // If path1 already ends in path2, ignoring case, path1 is returned without
                     // appending it again. For example, ("C:\a\b", "b") gives "C:\a\b".
-                    if (p1.ToLower().Contains(path2.ToLower()))
+                    if (("\\" + p1.TrimEnd('\\').ToLower()).EndsWith("\\" + path2.ToLower()))
                         return p1;
 
                     p1 = Path.Combine(p1, RemoveInvalidCharacters2(path2));
@@ -850,8 +851,6 @@ namespace ValleMex.Utils
             String path1 = Environment.ExpandEnvironmentVariables(path);
             if (String.IsNullOrEmpty(path1))
                 return null;
-            // The match ignores case, but Replace below only swaps the exact "%VsInstallDir%"
-            // spelling.
             if (path1.ToLower().Contains("%VsInstallDir%".ToLower()))
             {
                 String vstoolsdir = Environment.GetEnvironmentVariable("VS100COMNTOOLS");
@@ -864,7 +863,7 @@ namespace ValleMex.Utils
                 // "...\Common7\IDE".
                 if (vstoolsdir[vstoolsdir.Length - 1] == '\\' || vstoolsdir[vstoolsdir.Length - 1] == '/')
                     vstoolsdir = vstoolsdir.Remove(vstoolsdir.Length - 1);
-                path1 = path1.Replace("%VsInstallDir%", vstoolsdir.Replace("Tools", "IDE"));
+                path1 = Regex.Replace(path1, "%VsInstallDir%", m => vstoolsdir.Replace("Tools", "IDE"), RegexOptions.IgnoreCase);
             }
 
             return path1;
