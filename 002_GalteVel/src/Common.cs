@@ -329,7 +329,7 @@ namespace GalteVel
             settings.runAtStartup = (string)regkey.GetValue(REGKEY_SETTINGS_RUNATSTARTUP, "1");
 
             settings.whitelist = (string)regkey.GetValue(REGKEY_SETTINGS_WHITELIST, "");
-
+            regkey.Close();
 
             return settings;
         }
@@ -366,17 +366,18 @@ namespace GalteVel
         }
         public static void runOnStartup(string appName, string pathToExe)
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            key.SetValue(appName, pathToExe);
-            RegistryKey key64 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            key64.SetValue(appName, pathToExe);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                key.SetValue(appName, pathToExe);
+            // 32-bit Windows has no Wow6432Node.
+            using (RegistryKey key64 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                key64?.SetValue(appName, pathToExe);
         }
         public static void removeRunOnStartup(string appName)
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            key.DeleteValue(appName, false);
-            RegistryKey key64 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-            key64.DeleteValue(appName, false);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                key.DeleteValue(appName, false);
+            using (RegistryKey key64 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                key64?.DeleteValue(appName, false);
         }
         #endregion User Preferences
 
@@ -1177,15 +1178,17 @@ namespace GalteVel
         {
             bool ret = true;
 
-            TaskService ts = new TaskService();
-            Task task = ts.GetTask(TASK_NAME);
-            if (task == null)
+            using (TaskService ts = new TaskService())
             {
-                return true;
-            }
+                Task task = ts.GetTask(TASK_NAME);
+                if (task == null)
+                {
+                    return true;
+                }
 
-            TaskFolder folder = ts.RootFolder;
-            folder.DeleteTask(TASK_NAME, true);
+                TaskFolder folder = ts.RootFolder;
+                folder.DeleteTask(TASK_NAME, true);
+            }
 
             return ret;
         }
@@ -1193,20 +1196,23 @@ namespace GalteVel
         {
             bool ret = true;
 
-            TaskService ts = new TaskService();
-            Task task = ts.GetTask(name);
-            if (task == null)
+            using (TaskService ts = new TaskService())
             {
-                return true;
-            }
+                Task task = ts.GetTask(name);
+                if (task == null)
+                {
+                    return true;
+                }
 
-            try
-            {
-                TaskFolder folder = ts.RootFolder;
-                folder.DeleteTask(name, true);
-            }
-            catch (Exception)
-            {
+                try
+                {
+                    TaskFolder folder = ts.RootFolder;
+                    folder.DeleteTask(name, true);
+                }
+                catch (Exception)
+                {
+                    ret = false;
+                }
             }
 
             return ret;
@@ -1215,15 +1221,17 @@ namespace GalteVel
         {
             bool ret = true;
 
-            TaskService ts = new TaskService();
-            Task task = ts.GetTask(TASK_NAME_AT_STARTUP);
-            if (task == null)
+            using (TaskService ts = new TaskService())
             {
-                return true;
-            }
+                Task task = ts.GetTask(TASK_NAME_AT_STARTUP);
+                if (task == null)
+                {
+                    return true;
+                }
 
-            TaskFolder folder = ts.RootFolder;
-            folder.DeleteTask(TASK_NAME_AT_STARTUP, true);
+                TaskFolder folder = ts.RootFolder;
+                folder.DeleteTask(TASK_NAME_AT_STARTUP, true);
+            }
 
             return ret;
         }
@@ -1241,8 +1249,8 @@ namespace GalteVel
                !Directory.Exists(localPath + "Downloads") ||
                !System.IO.File.Exists(localPath + "DriverResults.txt"))
             {
-                ZipArchive archive = new ZipArchive(new System.IO.FileStream(exePath + @"Essential.zip", FileMode.Open));
-                archive.ExtractToDirectory(localPath, true);
+                using (ZipArchive archive = new ZipArchive(new System.IO.FileStream(exePath + @"Essential.zip", FileMode.Open)))
+                    archive.ExtractToDirectory(localPath, true);
             }
         }
         public static bool areFilesMissing()

@@ -452,19 +452,6 @@ namespace GalteVel
                 inProcess = true;
                 toggleControls(false);
 
-                if (mIsRegd)
-                {
-                    string appkey = mDriverKey;
-                    if (!mDictWhitelist.ContainsKey(appkey))
-                    {
-                        Common.mlstWhitelist.Add(mDriverKey);
-                        Common.saveSettings(Common.getSettings());
-                        SCANCOUNT c = Common.getScanCounts();
-                        c.uptoDate = c.uptoDate + 1;
-                        c.outOfDate = c.outOfDate - 1;
-                        Common.updateCounts(c.uptoDate, c.outOfDate, c.missing);
-                    }
-                }
                 fixDriver(mCategoryId, mDriverName, mDriverKey);
             }
         }
@@ -493,20 +480,6 @@ namespace GalteVel
 
                     inProcess = true;
                     toggleControls(false);
-
-                    if (mIsRegd)
-                    {
-                        string appkey = mDriverKey;
-                        if (!mDictWhitelist.ContainsKey(appkey))
-                        {
-                            Common.mlstWhitelist.Add(mDriverKey);
-                            Common.saveSettings(Common.getSettings());
-                            SCANCOUNT c = Common.getScanCounts();
-                            c.uptoDate = c.uptoDate + 1;
-                            c.outOfDate = c.outOfDate - 1;
-                            Common.updateCounts(c.uptoDate, c.outOfDate, c.missing);
-                        }
-                    }
 
                     fixDriver(mCategoryId, mDriverName, mDriverKey);
                 }
@@ -582,6 +555,10 @@ namespace GalteVel
                     viewTotals();
                 }));
             });
+            if (isError)
+            {
+                return;
+            }
 
             if (!File.Exists(dataFile))
             {
@@ -680,7 +657,14 @@ namespace GalteVel
             this.BeginInvoke(new Action(() =>
             {
                 lblPercent.Text = e.ProgressPercentage.ToString() + "%";
-                if ((e.ProgressPercentage == 100) && (!mStartedInstaller))
+            }));
+        }
+
+        private void Client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            this.BeginInvoke(new Action(() =>
+            {
+                if (!mStartedInstaller)
                 {
                     mStartedInstaller = true;
                     prgDownload.Visible = false;
@@ -689,14 +673,14 @@ namespace GalteVel
                     lblPercent.Visible = false;
                     inProcess = false;
                     toggleControls(true);
+                    if (e.Error != null)
+                    {
+                        MessageBox.Show("Error-" + e.Error.Message, APP_NAME);
+                        return;
+                    }
                     runDriverInstaller(mDownloadFile);
                 }
             }));
-        }
-
-        private void Client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
-        {
-            
         }
 
         void runDriverInstaller(string file)
@@ -815,8 +799,8 @@ namespace GalteVel
                 MessageBox.Show("The downloaded driver will now start installation. Some drivers may require a Windows restart to complete the installation", APP_NAME);
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
-                startInfo.FileName = file;
-                startInfo.Arguments = "";
+                startInfo.FileName = "msiexec.exe";
+                startInfo.Arguments = "/i \"" + file + "\"";
                 startInfo.UseShellExecute = false;
                 startInfo.CreateNoWindow = true;
                 bool isError = false;
@@ -843,6 +827,21 @@ namespace GalteVel
                     return;
                 }
                 exeProcess.Close();
+            }
+
+            // Counted up to date only once its installer has run.
+            if (mIsRegd)
+            {
+                string appkey = mDriverKey;
+                if (!mDictWhitelist.ContainsKey(appkey))
+                {
+                    Common.mlstWhitelist.Add(mDriverKey);
+                    Common.saveSettings(Common.getSettings());
+                    SCANCOUNT c = Common.getScanCounts();
+                    c.uptoDate = c.uptoDate + 1;
+                    c.outOfDate = c.outOfDate - 1;
+                    Common.updateCounts(c.uptoDate, c.outOfDate, c.missing);
+                }
             }
         }
 

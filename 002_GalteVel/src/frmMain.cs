@@ -847,6 +847,7 @@ namespace GalteVel
                 {
                     var streamReader = new StreamReader(response.GetResponseStream());
                     string sResponse = streamReader.ReadToEnd();
+                    response.Close();
                     string[] svs = sResponse.Split('\n');
 
                     if (svs.Length < 4)
@@ -897,6 +898,7 @@ namespace GalteVel
                 {
                     var streamReader = new StreamReader(response.GetResponseStream());
                     string sResponse = streamReader.ReadToEnd().Trim();
+                    response.Close();
                     this.BeginInvoke((Action)(() =>
                     {
                         
