@@ -21,7 +21,7 @@ namespace GalteVel
         protected void btnFixNow_Click(object sender, EventArgs e)
         {
             Close();
-            mMainForm.fixNox();
+            mMainForm.fixNow();
         }
 
         protected void btnLater_Click(object sender, EventArgs e)

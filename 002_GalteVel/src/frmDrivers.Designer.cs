@@ -34,7 +34,7 @@ namespace GalteVel
             this.prgDownload = new System.Windows.Forms.ProgressBar();
             this.lblPercent = new System.Windows.Forms.Label();
             this.dgv = new System.Windows.Forms.DataGridView();
-            this.lblOudatedTitle = new System.Windows.Forms.Label();
+            this.lblOutdatedTitle = new System.Windows.Forms.Label();
             this.lblLastScan = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.btnAct = new System.Windows.Forms.Button();
@@ -308,15 +308,15 @@ namespace GalteVel
             this.dgv.TabIndex = 82;
             this.dgv.Visible = false;
             // 
-            // lblOudatedTitle
+            // lblOutdatedTitle
             // 
-            this.lblOudatedTitle.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Bold);
-            this.lblOudatedTitle.ForeColor = System.Drawing.Color.White;
-            this.lblOudatedTitle.Location = new System.Drawing.Point(12, 3);
-            this.lblOudatedTitle.Name = "lblOudatedTitle";
-            this.lblOudatedTitle.Size = new System.Drawing.Size(361, 19);
-            this.lblOudatedTitle.TabIndex = 83;
-            this.lblOudatedTitle.Text = "26 Outdated Drivers found";
+            this.lblOutdatedTitle.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Bold);
+            this.lblOutdatedTitle.ForeColor = System.Drawing.Color.White;
+            this.lblOutdatedTitle.Location = new System.Drawing.Point(12, 3);
+            this.lblOutdatedTitle.Name = "lblOutdatedTitle";
+            this.lblOutdatedTitle.Size = new System.Drawing.Size(361, 19);
+            this.lblOutdatedTitle.TabIndex = 83;
+            this.lblOutdatedTitle.Text = "26 Outdated Drivers found";
             // 
             // lblLastScan
             // 
@@ -384,7 +384,7 @@ namespace GalteVel
             // panel2
             // 
             this.panel2.BackColor = System.Drawing.Color.FromArgb(255, 175, 102);
-            this.panel2.Controls.Add(this.lblOudatedTitle);
+            this.panel2.Controls.Add(this.lblOutdatedTitle);
             this.panel2.Controls.Add(this.lblLastScan);
             this.panel2.Location = new System.Drawing.Point(293, 132);
             this.panel2.Name = "panel2";
@@ -564,7 +564,7 @@ namespace GalteVel
         private System.Windows.Forms.ProgressBar prgDownload;
         private System.Windows.Forms.Label lblPercent;
         private System.Windows.Forms.DataGridView dgv;
-        private System.Windows.Forms.Label lblOudatedTitle;
+        private System.Windows.Forms.Label lblOutdatedTitle;
         private System.Windows.Forms.Label lblLastScan;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Button btnAct;

@@ -78,7 +78,7 @@ namespace GalteVel
             {
                 lblSideTotal.Visible = false;
             }
-            lblOudatedTitle.Text = tot.ToString() + " outdated drivers found on your Computer";
+            lblOutdatedTitle.Text = tot.ToString() + " outdated drivers found on your Computer";
             lblLastScan.Text = "Last Scan: " + Common.getLastScanDate();
         }
 
@@ -134,7 +134,7 @@ namespace GalteVel
 
             int cntGood = 0;
             int cntBad = 0;
-            int rNo = 1;
+            int rowTop = 1;
             foreach (REPORTITEM i in mReport)
             {
                 if (i.isCategory) { continue; }
@@ -157,32 +157,32 @@ namespace GalteVel
                 Bitmap img = new Bitmap(imgIcon);
                 cntBad++;
                 string installedDate = "";
-                int monthAge = 0;
-                DateTime dtToday = DateTime.ParseExact(i.newDate, "yyyyMMdd", CultureInfo.InvariantCulture);
-                string availDate = dtToday.ToString("dd MMM yyyy");
+                int ageInYears = 0;
+                DateTime dtNew = DateTime.ParseExact(i.newDate, "yyyyMMdd", CultureInfo.InvariantCulture);
+                string availDate = dtNew.ToString("dd MMM yyyy");
                 if ((i.oldDate != null) && (i.oldDate != ""))
                 {
                     DateTime dtOld = DateTime.ParseExact(i.oldDate, "yyyyMMdd", CultureInfo.InvariantCulture);
                     installedDate = dtOld.ToString("dd MMM yyyy");
-                    TimeSpan span = dtToday - dtOld;
-                    int pAges = (new DateTime(1, 1, 1) + span).Year - 1;
-                    if (pAges >= 5)
+                    TimeSpan span = dtNew - dtOld;
+                    int years = (new DateTime(1, 1, 1) + span).Year - 1;
+                    if (years >= 5)
                     {
-                        monthAge = 5;
+                        ageInYears = 5;
                     }
-                    else if ((pAges >= 1) && (pAges <= 4))
+                    else if ((years >= 1) && (years <= 4))
                     {
-                        monthAge = pAges;
+                        ageInYears = years;
                     }
                     else
                     {
-                        monthAge = 1;
+                        ageInYears = 1;
                     }
                 }
                 else
                 {
                     installedDate = "N.A";
-                    monthAge = 5;
+                    ageInYears = 5;
                 }
 
                 if (index % 2 == 0)
@@ -196,7 +196,7 @@ namespace GalteVel
                 Panel p1 = new Panel();
                 p1.BackColor = colBg;
                 p1.Left = 5;
-                p1.Top = rNo;
+                p1.Top = rowTop;
                 p1.Width = 250;
                 p1.Height = 85;
 
@@ -228,7 +228,7 @@ namespace GalteVel
                 Panel p2 = new Panel();
                 p2.BackColor = colBg;
                 p2.Left = 255;
-                p2.Top = rNo;
+                p2.Top = rowTop;
                 p2.Width = 170;
                 p2.Height = 85;
 
@@ -298,46 +298,46 @@ namespace GalteVel
                 Panel p3 = new Panel();
                 p3.BackColor = colBg;
                 p3.Left = 425;
-                p3.Top = rNo;
+                p3.Top = rowTop;
                 p3.Width = 170;
                 p3.Height = 85;
 
-                PictureBox pvs1 = new PictureBox();
-                if (monthAge == 1)
+                PictureBox verAgeStar = new PictureBox();
+                if (ageInYears == 1)
                 {
-                    pvs1.Left = 10;
+                    verAgeStar.Left = 10;
                 }
-                else if (monthAge == 2)
+                else if (ageInYears == 2)
                 {
-                    pvs1.Left = 35;
+                    verAgeStar.Left = 35;
                 }
-                else if (monthAge == 3)
+                else if (ageInYears == 3)
                 {
-                    pvs1.Left = 60;
+                    verAgeStar.Left = 60;
                 }
-                else if (monthAge == 4)
+                else if (ageInYears == 4)
                 {
-                    pvs1.Left = 85;
+                    verAgeStar.Left = 85;
                 }
-                else if (monthAge == 5)
+                else if (ageInYears == 5)
                 {
-                    pvs1.Left = 110;
+                    verAgeStar.Left = 110;
                 }
-                pvs1.Top = 17;
-                pvs1.Image = bVerStar;
-                pvs1.SizeMode = PictureBoxSizeMode.StretchImage;
-                pvs1.Width = 16;
-                pvs1.Height = 10;
-                p3.Controls.Add(pvs1);
+                verAgeStar.Top = 17;
+                verAgeStar.Image = bVerStar;
+                verAgeStar.SizeMode = PictureBoxSizeMode.StretchImage;
+                verAgeStar.Width = 16;
+                verAgeStar.Height = 10;
+                p3.Controls.Add(verAgeStar);
 
-                PictureBox verAger = new PictureBox();
-                verAger.Left = 10;
-                verAger.Top = 25;
-                verAger.Image = bVerColorBar;
-                verAger.SizeMode = PictureBoxSizeMode.StretchImage;
-                verAger.Width = 135;
-                verAger.Height = 20;
-                p3.Controls.Add(verAger);
+                PictureBox verAgeBar = new PictureBox();
+                verAgeBar.Left = 10;
+                verAgeBar.Top = 25;
+                verAgeBar.Image = bVerColorBar;
+                verAgeBar.SizeMode = PictureBoxSizeMode.StretchImage;
+                verAgeBar.Width = 135;
+                verAgeBar.Height = 20;
+                p3.Controls.Add(verAgeBar);
 
                 Label cLabel1 = new Label();
                 cLabel1.Left = 10;
@@ -370,7 +370,7 @@ namespace GalteVel
                 Panel p4 = new Panel();
                 p4.BackColor = colBg;
                 p4.Left = 595;
-                p4.Top = rNo;
+                p4.Top = rowTop;
                 p4.Width = 120;
                 p4.Height = 85;
 
@@ -401,7 +401,7 @@ namespace GalteVel
                 panelList.Controls.Add(p3);
                 panelList.Controls.Add(p4);
 
-                rNo += 85;
+                rowTop += 85;
 
                 index++;
             }
@@ -430,10 +430,10 @@ namespace GalteVel
         private void UpdateClick(object sender, EventArgs e)
         {
             Label s = (sender as Label);
-            string[] spt = s.Tag.ToString().Split('|');
-            mCategoryId = spt[0];
-            mDriverName = spt[1];
-            mDriverKey = spt[2];
+            string[] tagParts = s.Tag.ToString().Split('|');
+            mCategoryId = tagParts[0];
+            mDriverName = tagParts[1];
+            mDriverKey = tagParts[2];
 
             if (!mIsRegd)
             {
@@ -459,10 +459,10 @@ namespace GalteVel
         {
             if (e.ColumnIndex == 4)
             {
-                string[] spt = dgv.SelectedCells[0].Tag.ToString().Split('|');
-                mCategoryId = spt[0];
-                mDriverName = spt[1];
-                mDriverKey = spt[2];
+                string[] tagParts = dgv.SelectedCells[0].Tag.ToString().Split('|');
+                mCategoryId = tagParts[0];
+                mDriverName = tagParts[1];
+                mDriverKey = tagParts[2];
 
                 if (!mIsRegd)
                 {
@@ -930,10 +930,10 @@ namespace GalteVel
         void startScan()
         {
             defaultCloseAction = false;
-            frmScanning fSc = new frmScanning();
-            fSc.setMainForm(frmMain);
-            fSc.init();
-            fSc.Show();
+            frmScanning scanForm = new frmScanning();
+            scanForm.setMainForm(frmMain);
+            scanForm.init();
+            scanForm.Show();
             Close();
         }
         private void btnScan_Click(object sender, EventArgs e)
@@ -944,9 +944,9 @@ namespace GalteVel
         private void btnSettings_Click(object sender, EventArgs e)
         {
             defaultCloseAction = false;
-            frmSettings fSett = new frmSettings();
-            fSett.setMainForm(frmMain);
-            fSett.Show();
+            frmSettings settingsForm = new frmSettings();
+            settingsForm.setMainForm(frmMain);
+            settingsForm.Show();
             Close();
         }
 

@@ -379,10 +379,10 @@ namespace GalteVel
             }
             else
             {
-                fixNox();
+                fixNow();
             }
         }
-        public void fixNox()
+        public void fixNow()
         {
             if (!Common.areFilesMissing())
             {
@@ -572,7 +572,7 @@ namespace GalteVel
         {
             if ((mScanCounts.outOfDate > 0)||(mScanCounts.missing>0))
             {
-                fixNox();
+                fixNow();
             }
         }
         private void btnSettings_Click_1(object sender, EventArgs e)
@@ -629,7 +629,7 @@ namespace GalteVel
 
         private void lblFixNow_Click(object sender, EventArgs e)
         {
-           fixNox();
+           fixNow();
         }
 
         private void btnActivate_MouseHover(object sender, EventArgs e)
@@ -1079,7 +1079,7 @@ namespace GalteVel
         {
             if ((mScanCounts.outOfDate > 0) || (mScanCounts.missing > 0))
             {
-                fixNox();
+                fixNow();
             }
         }
 

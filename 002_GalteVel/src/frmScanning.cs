@@ -74,7 +74,7 @@ namespace GalteVel
             }
             else
             {
-                frmMain.fixNox();
+                frmMain.fixNow();
             }
         }
     }

@@ -134,7 +134,7 @@ namespace DFPBridge
         /// </summary>
         private static ScannerStatus GetScannerState()
         {
-            if (IsScannningUsbDevice)
+            if (IsScanningUsbDevice)
                 return _previousScannerStatus;
 
             if (_previousScannerStatus == ScannerStatus.Fixing && mScanner.ScannerStatus == ScannerStatus.Idle) {
@@ -144,7 +144,7 @@ namespace DFPBridge
             return _previousScannerStatus = mScanner.ScannerStatus;
         }
 
-        public static bool IsScannningUsbDevice
+        public static bool IsScanningUsbDevice
         {
             // True only for a single-device scan that is Scanning or Resuming.
             get { return (mScanner.IsSingleDeviceScan) && (mScanner.ScannerStatus == ScannerStatus.Scanning || mScanner.ScannerStatus == ScannerStatus.Resuming); }
