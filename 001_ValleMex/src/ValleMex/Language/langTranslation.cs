@@ -70,23 +70,21 @@ namespace ValleMex.Language
 
                 string temppath = Path.Combine(sourceDirName, file.Name);
                 string finalpath = Path.Combine(destDirName, file.Name);
-                string path = Path.GetExtension(file.Extension);
+                string extension = Path.GetExtension(file.Extension);
 
                 // Binary and style assets in this list are copied unchanged; every other extension
                 // is treated as text and translated.
                 string[] extensions = {".jpg",".png",".gif",".eot",".svg",".ttf",".woff",".otf",".css",".rtf"};
-                int index = Array.IndexOf(extensions, path);
+                int index = Array.IndexOf(extensions, extension);
 
                 if (index == -1) 
                 {
                     // Read the file into a string, translate it
                     string[] language = File.ReadAllLines(temppath);
                     // Read the Translation File.
-                    string[] Translation = new string[] { };
-                    string TrajsFlag = Language;
                     // The translation file is reread for every text file; it uses lines of
                     // key=value, and text after a second '=' is dropped.
-                    Translation = File.ReadAllLines( "WebUI/" + Language + "/" + Language + "GUI.txt", Encoding.Default );
+                    string[] Translation = File.ReadAllLines( "WebUI/" + Language + "/" + Language + "GUI.txt", Encoding.Default );
 
                     // Create a dictionary for the Translated Text.
                     Dictionary<string,string> TranslatedText = new Dictionary<string, string> { };
@@ -122,10 +120,8 @@ namespace ValleMex.Language
                                 // parts; group 1 is the source text used as the lookup key.
                                 string pattern = @"\{l s='(((?!\{l s|}).)*[^\'])'( mod='.+')?( js=1)?\}";
                                 MatchCollection lines = Regex.Matches(language[i], pattern, RegexOptions.IgnoreCase);
-                                string linetmp = "";
-
                                 // Primary loop Create local variables, get every string that needs to be replaced in a given line. 
-                                linetmp = language[i].ToString();
+                                string linetmp = language[i];
                                 foreach (Match Str in lines)
                                 {
                                     // init variables, Translate value and repace it in language array, but not in file. 
@@ -161,10 +157,9 @@ namespace ValleMex.Language
                         Stream.Dispose();
                         Stream.Close();
                     }
-                    catch (Exception e)
+                    catch
                     {
                         // A partly written file is removed, so a later run writes it again.
-                        string msg = e.Message;
                         Stream.Dispose();
                         File.Delete(finalpath);
                         throw;

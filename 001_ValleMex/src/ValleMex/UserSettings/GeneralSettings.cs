@@ -73,7 +73,6 @@ namespace ValleMex.UserSettings
         public void parseJSON(string json)
         {
             JObject j = (JObject)JsonConvert.DeserializeObject(json);
-            string current_language = GeneralSettings.GetInstance().Language.Value.ToString();
             // Trimmed so stray whitespace from the UI does not become part of the language code.
             Language.Value = j["Language"].ToString().Trim();
             RunApplicationAtStartupAndStartScan.Value = (bool)j["RunApplicationAtStartupAndStartScan"];

@@ -149,7 +149,7 @@ namespace ValleMex.Utils
             // Starts from -1 and is reset before each batch, so a worker whose data cannot be
             // parsed takes the next sequential slot. The index is replaced below whenever objs[0]
             // holds a valid index.
-            int h = current_handle_index ++;
+            int handleIndex = current_handle_index ++;
             try
             {
                 if (data == null)
@@ -160,10 +160,10 @@ namespace ValleMex.Utils
                     return;
                 int i;
                 int.TryParse(objs[0].ToString(), out i);
-                // Only an index inside WaitHandles is taken; otherwise h keeps the counter value,
-                // so every worker still signals some handle in the finally block.
+                // Only an index inside WaitHandles is taken; otherwise handleIndex keeps the counter
+                // value, so every worker still signals some handle in the finally block.
                 if (i >= 0 && i < WaitHandles.Length)
-                    h = i;
+                    handleIndex = i;
                 String root = objs[1].ToString();
                 if (String.IsNullOrEmpty(root))
                     return;
@@ -189,26 +189,26 @@ namespace ValleMex.Utils
 
                 // On a match, Stop sets CancelRequested so the other workers' SearchFiles calls
                 // return null at their next check. The counter is raised again so later finishers
-                // do not take the branch; only a match is kept in FF.
+                // do not take the branch; only a match is kept in matchedFiles.
                 if (send_cancel == true || Interlocked.Read(ref threadBarrierCount) <= 0)
                 {
                     Interlocked.Increment(ref threadBarrierCount);
                     Stop();
-                    // FF is read by SearchPathM only after WaitAll returns; it stays null when no
-                    // worker finds the file.
+                    // matchedFiles is read by SearchPathM only after WaitAll returns; it stays null
+                    // when no worker finds the file.
                     if (send_cancel)
-                        FF = res;
+                        matchedFiles = res;
                 }
                 // Set runs even after an early return or an exception, so WaitHandle.WaitAll in
                 // SearchPathM never waits on a handle that is never signalled.
-                WaitHandles[h].Set();
+                WaitHandles[handleIndex].Set();
             }
 
         }
 
         static ManualResetEvent[] WaitHandles;
         static long threadBarrierCount;
-        static List<String> FF;
+        static List<String> matchedFiles;
 
         static String SearchPathM(String complexFileName)
         {
@@ -236,7 +236,7 @@ namespace ValleMex.Utils
 
 
             current_handle_index = -1;
-            FF = null;
+            matchedFiles = null;
             // start is shared by all workers, so the 30 s limit_ms in SearchFiles covers the whole
             // batch rather than each folder.
             start = DateTime.Now;
@@ -260,7 +260,7 @@ namespace ValleMex.Utils
             Reset();
 
 
-            var res = FF;
+            var res = matchedFiles;
             if (res == null || res.Count < 1)
                 return null;
             String s = res[0];
@@ -344,7 +344,7 @@ namespace ValleMex.Utils
             if (patterns == null || patterns.Length < 1)
                 return null;
 
-            List<String> L = new List<String>();
+            List<String> found = new List<String>();
 
             try
             {
@@ -362,9 +362,9 @@ namespace ValleMex.Utils
                         {
                             continue;
                         }
-                        L.AddRange(files);
+                        found.AddRange(files);
                         if (getFirstOnly)
-                            return L;
+                            return found;
                     }
                     catch
                     { }
@@ -373,7 +373,7 @@ namespace ValleMex.Utils
                 // the files found so far.
                 string[] dirs = System.IO.Directory.GetDirectories(root);
                 if (dirs == null || dirs.Length < 1)
-                    return L;
+                    return found;
 
                 foreach (var dir in dirs)
                 {
@@ -394,16 +394,16 @@ namespace ValleMex.Utils
                     if (IsSearched)
                         continue;
 
-                    List<String> LL = SearchFiles(dir, patterns, getFirstOnly);
-                    if (LL == null || LL.Count < 1)
+                    List<String> foundInDir = SearchFiles(dir, patterns, getFirstOnly);
+                    if (foundInDir == null || foundInDir.Count < 1)
                         continue;
-                    L.AddRange(LL.ToArray());
+                    found.AddRange(foundInDir.ToArray());
                     if (getFirstOnly)
-                        return L;
+                        return found;
                 }
             }
             catch { }
-            return L;
+            return found;
         }
 
         public static List<String> SearchFiles(String root, String pattern, bool getFirstOnly = false)

@@ -54,7 +54,7 @@ namespace ValleMex.Utils
                 return null;
             if (String.IsNullOrEmpty(fPath))
                 return null;
-            String path = null;
+            String path;
             String path1 = ExpandEnvironmentVariables(fPath);
             if (String.IsNullOrEmpty(path1))
                 return null;
@@ -105,8 +105,7 @@ namespace ValleMex.Utils
                 // example "\"C:\\a b.exe\" /x" gives one entry. Unquoted text is dropped.
                 if (complexPath.Contains("\""))
                 {
-                    Regex q;
-                    q = (new Regex("\".*?\""));
+                    Regex q = new Regex("\".*?\"");
 
                     foreach (Match match in q.Matches(complexPath))
                         list.Add(match.Value.Trim());
@@ -124,7 +123,7 @@ namespace ValleMex.Utils
 
         public static String ExtractPath(String complexPath)
         {
-            String path = null;
+            String path;
             var path1 = ExpandEnvironmentVariables(complexPath);
             ExtractFileNameWithoutArguments(path1, out path);
             return path;
@@ -299,7 +298,7 @@ namespace ValleMex.Utils
                 return File.Exists(path);
             }
 
-            String p = "";
+            String p;
             try
             {
                 p = Path.GetFullPath(path);
@@ -512,7 +511,7 @@ namespace ValleMex.Utils
                 if (dotInd < 1)
                     return false;
                 String right = path.Substring(0, dotInd);
-                String right1 = path.Substring(dotInd + 1);
+                String extension = path.Substring(dotInd + 1);
                 var left = right;
                 path = left;
 
@@ -548,16 +547,15 @@ namespace ValleMex.Utils
                     if (indexOfDocDot >= 0)
                         continue;
                 }
-                // right1 is an extension
-                int spaceIndExt = right1.IndexOf(' ');
+                int spaceIndExt = extension.IndexOf(' ');
                 if (spaceIndExt > 0)
-                    right1 = right1.Substring(0, spaceIndExt);
+                    extension = extension.Substring(0, spaceIndExt);
 
                 // The extension stops at its first space. It is accepted only if it has no
                 // separator, for example "C:\a b\c.exe /x" gives "C:\a b\c.exe".
-                if (right1.IndexOfAny(new char[] { '\\', '/' }) < 0)
+                if (extension.IndexOfAny(new char[] { '\\', '/' }) < 0)
                 {
-                    path = left + "." + right1;
+                    path = left + "." + extension;
                     return true;
                 }
             }
