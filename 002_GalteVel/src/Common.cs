@@ -122,7 +122,7 @@ namespace GalteVel
             }
             
             //totalRAM
-            string strTotCapacity = "";
+            string strTotCapacity;
             var searcher = new ManagementObjectSearcher();
 
             //Set the WMI class
@@ -149,8 +149,7 @@ namespace GalteVel
                 info.cpuName = registryKey.GetValue("ProcessorNameString").ToString();
 
             // machine name
-            String host = System.Environment.MachineName;
-            info.machineName = host;
+            info.machineName = System.Environment.MachineName;
 
             return info;
         }
@@ -676,21 +675,13 @@ namespace GalteVel
 
         public static List<REPORTITEM> callDFPBridge()
         {
-            List<REPORTITEM> rep = new List<REPORTITEM>();
+            List<REPORTITEM> rep;
             string localPath = Path.GetTempPath();
-            string basePath = AppDomain.CurrentDomain.BaseDirectory;
-            string exePath = localPath, resultPath = localPath, scanPath = localPath, reportPath = localPath;
-            string outputScan = localPath, outputResult = localPath, outputReport = localPath, exports = localPath;
+            string exePath = localPath, resultPath = localPath, reportPath = localPath;
 
             exePath += "DFPBridge.exe";
             resultPath += "DriverResults.xml";
-            scanPath += "DriverScan.xml.gzip";
             reportPath += "DriverResults.txt";
-
-            outputScan += "DriverResults.xml";
-            outputResult += "DriverResults.xml";
-            outputReport += "DriverScan.xml.gzip";
-            exports += "DriverScan.xml";
 
             // Use ProcessStartInfo class
             ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -713,14 +704,8 @@ namespace GalteVel
             }
             mDFPProcess.Close();
 
-            // check
-            string t1 = System.IO.File.ReadAllText(resultPath);
-            int count = t1.Split(new string[] { "stat=\"1\"" }, StringSplitOptions.None).Length - 1;
-            int upds = 0;
-            if (Directory.Exists(localPath + "\\pcg"))
-            {
-                upds = Directory.GetFiles(localPath + "\\pcg").Length;
-            }
+            // check that the bridge wrote its results
+            System.IO.File.ReadAllText(resultPath);
 
             rep = parseReport(reportPath);
 
@@ -758,21 +743,13 @@ namespace GalteVel
 
         public static List<REPORTITEM> getReport()
         {
-            List<REPORTITEM> rep = new List<REPORTITEM>();
             string localPath = Path.GetTempPath();
-            string basePath = AppDomain.CurrentDomain.BaseDirectory;
             string resultPath = localPath, reportPath = localPath;
             resultPath += "DriverResults.xml";
             reportPath += "DriverResults.txt";
 
-            // check
-            string t1 = System.IO.File.ReadAllText(resultPath);
-            int count = t1.Split(new string[] { "stat=\"1\"" }, StringSplitOptions.None).Length - 1;
-            int upds = 0;
-            if (Directory.Exists(localPath + "\\pcg"))
-            {
-                upds = Directory.GetFiles(localPath + "\\pcg").Length;
-            }
+            // check that the bridge wrote its results
+            System.IO.File.ReadAllText(resultPath);
 
             return parseReport(reportPath);
         }
@@ -786,7 +763,7 @@ namespace GalteVel
 
             string[] lines = System.IO.File.ReadAllText(file).Split('\n');
 
-            bool bAdded = false;
+            bool bAdded;
             string temp;
             int j = 0;
             string[] items = new string[14];
@@ -823,9 +800,6 @@ namespace GalteVel
 
             for (int i = 0; i < MAX_DRIVER_CATS; i++)
             {
-                string cat = m_listMidCats[i];
-                bAdded = false;
-
                 j = 0;
                 items = new string[14];
                 for (int l = 0; l < lines.Length; l++)
@@ -835,10 +809,7 @@ namespace GalteVel
 
                     if (j == 13)
                     {
-                        int catIndex;
-                        catIndex = findCatElemInMidCats(items[4]);
                         string stat = items[9];
-                        string name1 = items[0];
                         // if it is the same category and device is updateable, then this is it. break off the loop
                         if (int.Parse(items[13]) == i && stat == "1")
                         {
@@ -861,11 +832,8 @@ namespace GalteVel
 
             for (int i = 0; i < MAX_DRIVER_CATS; i++)
             {
-                string cat = m_listMidCats[i];
-
                 j = 0;
                 bAdded = false;
-                temp = "";
                 items = new string[14];
                 for (int l = 0; l < lines.Length; l++)
                 {
@@ -877,7 +845,6 @@ namespace GalteVel
                         REPORTITEM reportItem = new REPORTITEM();
 
                         reportItem.cat = items[4];
-                        int z = findCatElemInMidCats(reportItem.cat);
                         reportItem.name = items[0];
                         reportItem.driverKey = items[3];
                         reportItem.stat = items[9];
@@ -895,7 +862,6 @@ namespace GalteVel
                         {
                             if (!bAdded)
                             {
-                                int q = m_listCatFlags[i];
                                 REPORTITEM catReportItem = new REPORTITEM();
                                 catReportItem.name = m_listDispCats[catId];
                                 catReportItem.isCategory = true;
@@ -908,10 +874,10 @@ namespace GalteVel
                             // This is an update
                             string localPath = Path.GetTempPath();
                             string pcgFile = localPath + "\\pcg\\";
-                            string temp1 = reportItem.driverKey;
-                            temp1 = temp1.Replace("\\\\", "");
-                            temp1 += ".upd";
-                            if (File.Exists(pcgFile + temp1))
+                            string updFile = reportItem.driverKey;
+                            updFile = updFile.Replace("\\\\", "");
+                            updFile += ".upd";
+                            if (File.Exists(pcgFile + updFile))
                             {
                                 reportItem.oldDate = reportItem.newDate;
                                 reportItem.stat = "0";
@@ -934,21 +900,6 @@ namespace GalteVel
             }
 
             return drivers;
-        }
-        private static int findCatElemInMidCats(string name)
-        {
-            int ret = -1;
-
-            for (int i = 0; i < MAX_DRIVER_CATS; i++)
-            {
-                if (m_listMidCats[i] == name)
-                {
-                    ret = i;
-                    break;
-                }
-            }
-
-            return ret;
         }
 
         #endregion DFPBridge
@@ -1258,7 +1209,6 @@ namespace GalteVel
             bool filesMissing = false;
 
             string localPath = System.IO.Path.GetTempPath();
-            string exePath = AppDomain.CurrentDomain.BaseDirectory;
 
             if (!Directory.Exists(localPath + "WebUI") ||
                !Directory.Exists(localPath + "DTD") ||

@@ -762,10 +762,7 @@ namespace GalteVel
         private void MTimCreateAlert1_Tick(object sender, EventArgs e)
         {
             string tmpPath = Path.GetTempPath();
-            string filePath = "";
-
-            filePath = "alert1.dup";
-            filePath = tmpPath + filePath;
+            string filePath = tmpPath + "alert1.dup";
             System.IO.File.WriteAllText(filePath, "alert1");
             mTimCreateAlert1.Enabled = false;
         }
@@ -773,10 +770,7 @@ namespace GalteVel
         private void MTimCreateAlert2_Tick(object sender, EventArgs e)
         {
             string tmpPath = Path.GetTempPath();
-            string filePath = "";
-
-            filePath = "alert2.dup";
-            filePath = tmpPath + filePath;
+            string filePath = tmpPath + "alert2.dup";
             System.IO.File.WriteAllText(filePath, "alert2");
             mTimCreateAlert2.Enabled = false;
         }
